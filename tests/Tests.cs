@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One class, run in turn, as the events it touches are static.</summary>
+/// <summary>One class, run in turn, as all that it touches is static.</summary>
 public class Tests
 {
     private readonly SongLibrary library = new SongLibrary();
@@ -40,5 +42,33 @@ public class Tests
         library.SelectedSongToLoad(path);
         SongLibrary.onReceivedAudio -= listen;
         Assert.Equal(File.ReadAllBytes(path), clip.bytes);
+    }
+
+    [Fact]
+    public void StartAndOpenReachThePluginWhosePlayerMovesOnOnlyWhilePlaying()
+    {
+        typeof(SongLibrary).GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(library, null);
+        OpenLibrary.Open();
+        OpenLibrary.SetPlaybackTime(30);
+        Assert.Equal(30, OpenLibrary.GetPlaybackTime());
+        OpenLibrary.PlayPause();
+        Thread.Sleep(1100);
+        OpenLibrary.PlayPause();
+        Thread.Sleep(1100);
+        Assert.Equal(31, OpenLibrary.GetPlaybackTime());
+    }
+
+    [Fact]
+    public void EditorsSkipThePlugin()
+    {
+        OpenLibrary.SetPlaybackTime(5);
+        foreach (var editor in new[] { RuntimePlatform.OSXEditor, RuntimePlatform.WindowsEditor })
+        {
+            Application.platform = editor;
+            OpenLibrary.SetPlaybackTime(9);
+            Assert.Equal(0, OpenLibrary.GetPlaybackTime());
+        }
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        Assert.Equal(5, OpenLibrary.GetPlaybackTime());
     }
 }
