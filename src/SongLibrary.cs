@@ -60,7 +60,11 @@ public class SongLibrary : MonoBehaviour {
         WWW www = new WWW(url);
         yield return www;
 
-        if (onReceivedAudio != null)
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            NullAudioClip(www.error);
+        }
+        else if (onReceivedAudio != null)
         {
             // Decoded as MPEG regardless of the file's real format.
             onReceivedAudio(www.GetAudioClip(false, false, AudioType.MPEG));

@@ -50,10 +50,18 @@ public class AudioClip
 public class WWW
 {
     private readonly byte[] bytes;
+    public string error;
 
     public WWW(string url)
     {
-        bytes = File.ReadAllBytes(new Uri(url).LocalPath);
+        try
+        {
+            bytes = File.ReadAllBytes(new Uri(url).LocalPath);
+        }
+        catch (Exception e)
+        {
+            error = e.Message;
+        }
     }
 
     public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType)

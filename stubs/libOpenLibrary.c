@@ -1,5 +1,4 @@
-/* Stand-in for the device's native libOpenLibrary plugin: a player kept in memory.
-   The device's music picker and player are not rebuilt. */
+/* Stand-in for the device's native libOpenLibrary plugin: a player kept in memory. */
 #include <stdio.h>
 #include <time.h>
 
