@@ -29,10 +29,10 @@ public class SongLibrary : MonoBehaviour {
     public void SetPlayPause(string playPause)
     {
         // Accepts only "True" or "False" in any case; other text throws before any listener runs.
-        bool b = bool.Parse(playPause);
+        bool playing = bool.Parse(playPause);
         if (onPlayPause != null)
         {
-            onPlayPause(b);
+            onPlayPause(playing);
         }
     }
 

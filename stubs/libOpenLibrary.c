@@ -1,4 +1,4 @@
-/* Stand-in for the device's native libOpenLibrary plugin: a player kept in memory. */
+/* Stand-in for the device's libOpenLibrary plugin: a player kept in memory. */
 #include <stdio.h>
 #include <time.h>
 
